@@ -1,0 +1,219 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using System.IO;
+
+namespace PocketRestore
+{
+	public class TreeViewHelper
+	{
+		private static ListView lv = null;
+		private static TreeView tv = null;
+		private	static string devicename = "";
+		public	delegate void OnFileAddedDelegate();
+
+		public	static OnFileAddedDelegate OnFileAdded = null;
+		private static SortedList files = new SortedList();
+
+		public TreeViewHelper()
+		{
+		}
+
+		public static ListView Lv {
+			get { return lv; }
+			set { lv = value; }
+		}
+
+		public static TreeView Tv {
+			get { return tv; }
+			set { tv = value; }
+		}
+
+		public static SortedList Files {
+			get { return files; }
+			set { files = value; }
+		}
+
+		/// <summary>
+		/// Walks every descendant of node, adding ticked files to the shared list. A duplicate
+		/// desktop name throws and the catch ends the walk silently, so callers clear the list
+		/// first.
+		/// </summary>
+		public static void GetSelected(TreeNode node)
+		{
+			try {
+				foreach(TreeNode tn in node.Nodes) {
+					if(tn.Tag != null) {
+						NodeContainer cont = (NodeContainer)tn.Tag;
+						Hashtable h = cont.Files;
+						foreach(ListViewItem lvi in cont.Files.Values) {
+							if(lvi.Checked==true) {
+								FileToRestore restoreFile = (FileToRestore) lvi.Tag;
+								files.Add(restoreFile.FilenameOnDesktop, restoreFile.FilenameOnDevice);
+							}
+						}
+					}
+					// Recurses into every child even when it has no container, so deeper folders
+					// are still visited.
+					GetSelected(tn);
+				}
+			} catch (Exception) {
+
+			}
+			if (OnFileAdded != null) {
+				OnFileAdded();
+			}
+		}
+
+		public static void tvSource_AfterSelect(object sender, TreeViewEventArgs e) {
+			lv.Items.Clear();
+			NodeContainer cont = (NodeContainer)e.Node.Tag;
+			Hashtable h = cont.Files;
+			foreach(ListViewItem lvi in cont.Files.Values) {
+				lv.Items.Add(lvi);
+			}
+		}
+
+		public static void tvSource_AfterCheck(object sender, TreeViewEventArgs e) {
+			lv.Items.Clear();
+			NodeContainer cont = (NodeContainer)e.Node.Tag;
+			Hashtable h = cont.Files;
+			foreach (ListViewItem lvi in cont.Files.Values) {
+				lvi.Checked = e.Node.Checked;
+				lv.Items.Add(lvi);
+			}
+			foreach(TreeNode tn in e.Node.Nodes) {
+				tn.Checked = e.Node.Checked;
+			}
+			files.Clear();
+			// The whole selection is rebuilt from the root after each tick, because setting child
+			// Checked above fires this handler again for each child.
+			TreeViewHelper.GetSelected(Tv.Nodes[0]);
+		}
+		
+		public static void BuildTree(string path, string name) 
+		{
+			devicename = name;
+			build(path, null);
+		}
+
+		private static string niceDir(string dir)
+		{
+			// Cuts everything up to and including the device name, e.g. "C:\Backup\Dev1\Docs" with
+			// name "Dev1" gives "\Docs". If the name is absent, IndexOf gives -1 and the cut
+			// starts at Length-1.
+			int start = dir.ToLower().IndexOf(devicename.ToLower());
+			start = start + devicename.Length;
+			string niceDir = dir.Substring(start);
+			return niceDir;
+		}
+
+		private static void build(string dir, TreeNode baseNode) 
+		{
+			if (baseNode == null) {
+				baseNode = new TreeNode();
+				baseNode.Text = devicename;
+				baseNode.Tag = dir;
+				getFiles(baseNode);
+				tv.Nodes.Add(baseNode);
+			}
+			try {
+				string[] dirs = Directory.GetDirectories(dir);
+				foreach (string upToCutthewurzeldir in dirs) {
+					TreeNode node = new TreeNode();
+					node.Text = niceDir(upToCutthewurzeldir);
+                    // Keeps only the last segment, including its leading backslash, as the node
+                    // text.
+                    node.Text = node.Text.Remove(0, node.Text.LastIndexOf("\\"));
+					node.Tag = upToCutthewurzeldir;
+					getFiles(node);
+					
+					baseNode.Nodes.Add(node);
+					build(upToCutthewurzeldir, node);
+				}
+			} catch (Exception ex) {
+				// An unreadable folder is marked in red and its Tag becomes the error text, so
+				// handlers casting Tag to NodeContainer fail on this node.
+				baseNode.Text = baseNode.Text + " (Zugriff verweigert)";
+				baseNode.Tag = ex.Message;
+				baseNode.ForeColor = Color.Red;
+				baseNode.ImageIndex = 0;
+				baseNode.SelectedImageIndex = 0;
+			}
+		}
+
+		private static void getFiles(TreeNode node) 
+		{
+			string path = node.Tag.ToString();
+			NodeContainer cont = new NodeContainer();
+			cont.Dir = path;
+			cont.Files = new Hashtable();
+			string[] files = Directory.GetFiles(path, "*.*");
+			foreach (string upToCutthewurzeldir in files) {
+                FileInfo finfo = new FileInfo(upToCutthewurzeldir);
+				ListViewItem lvi = new ListViewItem(finfo.Name);
+				// The device path is the node text plus file name, so the text gets a trailing
+				// backslash; only nodes holding files get one.
+				if (!node.Text.EndsWith("\\")) node.Text = node.Text + "\\";
+
+				FileToRestore fileToRestore = new FileToRestore();
+				fileToRestore.Filename = finfo.Name;
+				fileToRestore.FilenameOnDesktop = upToCutthewurzeldir;
+				fileToRestore.FilenameOnDevice = node.Text + finfo.Name;
+
+				lvi.Tag = fileToRestore;
+				lvi.SubItems.Add(finfo.Length.ToString());
+				lvi.SubItems.Add(finfo.LastWriteTime.ToString());
+				cont.Files.Add(lvi.Tag, lvi);
+			}
+			// Tag changes from the folder path to the container once the files are collected.
+			node.Tag = cont;
+		}
+	}
+
+	public class FileToRestore
+	{
+		private string	filename;
+		private string	filenameOnDevice;
+		private string	filenameOnDesktop;
+
+		public string Filename {
+			get { return filename; }
+			set { filename = value; }
+		}
+
+		public string FilenameOnDevice {
+			get { return filenameOnDevice; }
+			set { filenameOnDevice = value; }
+		}
+
+		public string FilenameOnDesktop {
+			get { return filenameOnDesktop; }
+			set { filenameOnDesktop = value; }
+		}
+		public FileToRestore()
+		{
+		}
+	}
+
+	public class NodeContainer 
+	{
+		private string			dir;
+		private Hashtable	files;
+
+		public string Dir {
+			get { return dir; }
+			set { dir = value; }
+		}
+
+		public Hashtable Files {
+			get { return files; }
+			set { files = value; }
+		}
+
+		public NodeContainer()
+		{
+		}
+	}
+}
