@@ -94,7 +94,7 @@ namespace PocketRestore
 			{
 				string msg = string.Format(PocketBackup.TextBuilder.GetText("{D96E0A47-D0E5-4346-A878-4B37456F95E1}"), deviceConfig.Devicename); //Pocketbackup hasn't been configured for device {0}.\nPocketBackupConfig will start now.
 				MessageBox.Show(msg,"PocketBackup",MessageBoxButtons.OK,MessageBoxIcon.Warning);
-				string pocketBackupConfig = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + @"\PocketBackupConfig.exe";
+				string pocketBackupConfig = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "PocketBackupConfig.exe");
 				System.Diagnostics.Process.Start(pocketBackupConfig);
 				return;
 			}
@@ -434,7 +434,7 @@ namespace PocketRestore
 			// reorders the list by text.
 			files.AddRange(Directory.GetFiles(deviceConfig.BackupBasePath+deviceConfig.Devicename, PocketBackup.DeviceConfig.BackupTypes.Full.ToString().Substring(0,3)+"*.*" ));
 
-			files.AddRange(Directory.GetFiles(deviceConfig.BackupBasePath+deviceConfig.Devicename, PocketBackup.DeviceConfig.BackupTypes.Diff.ToString().Substring(0,3)+"*.*" ));
+			files.AddRange(Directory.GetFiles(deviceConfig.BackupBasePath+deviceConfig.Devicename, PocketBackup.DeviceConfig.BackupTypes.Differential.ToString().Substring(0,3)+"*.*" ));
 
 			foreach (string file in files)
 			{

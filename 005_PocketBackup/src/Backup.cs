@@ -339,11 +339,11 @@ namespace PocketBackup
 
 			switch (this.DeviceConfig.BackupType)
 			{
-				case DeviceConfig.BackupTypes.FullBackup: // alle Dateien kopieren!
+				case DeviceConfig.BackupTypes.Full: // alle Dateien kopieren!
 					copyThisFile = true;
 					break;
 
-				case DeviceConfig.BackupTypes.DifferentialBackup:
+				case DeviceConfig.BackupTypes.Differential:
 					if (this.DeviceConfig.FullBackupRequired)
 					{
 						// alle Files sichern!
@@ -478,7 +478,7 @@ namespace PocketBackup
 
 			switch (this.DeviceConfig.BackupType)
 			{
-				case DeviceConfig.BackupTypes.FullBackup:
+				case DeviceConfig.BackupTypes.Full:
 					destPath += TextBuilder.GetText("{67714738-CF42-4644-A0D7-FBE77431CC4F}");
 					DeviceConfig.BackupDestinationRootPath = destPath;
 
@@ -496,7 +496,7 @@ namespace PocketBackup
 					}
 					break;
 
-				case DeviceConfig.BackupTypes.DifferentialBackup:
+				case DeviceConfig.BackupTypes.Differential:
 					destPath += TextBuilder.GetText("{554D5D3A-571F-48f5-A202-A793F7F69131}");
 					DeviceConfig.BackupDestinationRootPath = destPath;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Xml;
 using System.IO;
-using gallerex.Globals.Class.TextBuilder;
+using TextBuilder = PocketBackup.TextBuilder;
 
 namespace PocketBackup
 {
