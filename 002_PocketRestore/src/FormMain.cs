@@ -1472,6 +1472,7 @@ namespace PocketRestore
 			this.buttonShowFiles.Text = resources.GetString("buttonShowFiles.Text");
 			this.buttonShowFiles.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("buttonShowFiles.TextAlign")));
 			this.buttonShowFiles.Visible = ((bool)(resources.GetObject("buttonShowFiles.Visible")));
+			this.buttonShowFiles.Click += new System.EventHandler(this.buttonShowFiles_Click);
 			// 
 			// labelFiles
 			// 
@@ -1772,7 +1773,9 @@ namespace PocketRestore
 
 		private void buttonShowFiles_Click(object sender, System.EventArgs e)
 		{
-		
+			ArrayList files = new ArrayList(filesToRestore.Values);
+			files.Sort();
+			MessageBox.Show(this, string.Join("\n", (string[])files.ToArray(typeof(string))), "PocketRestore");
 		}
 
 

@@ -175,6 +175,9 @@ namespace PocketBackup
 			TreeInfoArgs TIA = new TreeInfoArgs( mDir, RootNode );
 			TIA.Callback = new ReadCompleted( ReadTree_Callback );
 
+			// The read answers through BeginInvoke, which needs a window handle, also when the
+			// tree is filled before its form is shown.
+			if ( !IsHandleCreated ) CreateHandle();
 			ThreadPool.QueueUserWorkItem(
 				new WaitCallback(ReadDir_ThreadFunction), TIA );
 		}
