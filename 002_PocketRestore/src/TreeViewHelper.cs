@@ -124,8 +124,8 @@ namespace PocketRestore
 					TreeNode node = new TreeNode();
 					node.Text = niceDir(upToCutthewurzeldir);
                     // Keeps only the last segment, including its leading backslash, as the node
-                    // text.
-                    node.Text = node.Text.Remove(0, node.Text.LastIndexOf("\\"));
+                    // text; Mono gives the last separator as '/'.
+                    node.Text = "\\" + node.Text.Substring(node.Text.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
 					node.Tag = upToCutthewurzeldir;
 					getFiles(node);
 					
