@@ -82,6 +82,8 @@ namespace gallerex.License
 		public static string Decrypt(string strInputString)
 		{
 			string pw = @"ChangeMePW"; 
+			// Nothing stored decrypts to nothing, as the callers' checks for "" expect.
+			if (strInputString == "") return "";
 			try
 			{
 

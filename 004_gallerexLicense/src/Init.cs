@@ -51,7 +51,7 @@ namespace gallerex.License
 			myKey.SetValue("C71A35FB-8526-41d0-AAD2-63F075A0C777", "9EAAF546-1EA7-4cf7-AAAB-D6589FF42652");
 
 			//Home-Verzeichnis sichern
-			string sFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+			string sFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
 			sFolder += "\\gallerex";
 			if (!Directory.Exists(sFolder))
 				Directory.CreateDirectory(sFolder);
