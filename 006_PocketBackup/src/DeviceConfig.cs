@@ -265,9 +265,9 @@ namespace PocketBackup
 		public void Read()
 		{
 			XmlDocument d = new XmlDocument();
+			XmlTextReader r = new XmlTextReader(configFile);
 			try
 			{
-				XmlTextReader r = new XmlTextReader(configFile);
 				r.DtdProcessing = DtdProcessing.Prohibit;
 				r.WhitespaceHandling = System.Xml.WhitespaceHandling.None;
 				// The XPath queries start with //, so they find the options element wherever it
@@ -342,7 +342,8 @@ namespace PocketBackup
 			{
 				// Any failure, including a missing element that leaves node null, is rethrown as a
 				// plain Exception carrying the device name and message; the original exception is
-				// not attached.
+				// not attached. The file is closed first, so that a fresh config can replace it.
+				r.Close();
 				throw new Exception(string.Format(TextBuilder.GetText("{C19FB048-BEBB-4760-8666-2987D8D75958}"), devicename, ex.Message));
 			}
 		}
