@@ -1902,6 +1902,8 @@ namespace PocketRestore
 
 		private void onErrorCopy(string file, Exception ex)
 		{
+			// A copy that fails before it starts, such as for a missing backup file, gets its row here.
+			if (lvi == null || lvi.Text != file) onBeforeCopy(file, 0);
 			lvi.ImageIndex = (int )Icons.File;
 			lvi.SubItems[2].Text = ex.Message; //Item 2 is third subitem for ListViewItem: Err.Msg
 			lvRestore.Refresh();
