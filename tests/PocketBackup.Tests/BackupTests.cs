@@ -24,8 +24,7 @@ namespace PocketBackup.Tests
 		public void FullBackupCopiesEveryFileWithItsTimeAndLogsIt()
 		{
 			Device device = new Device();
-			device.Run("PocketBackupConfig");
-			device.Run("PocketBackup");
+			device.BackUp();
 
 			string dest = Path.Combine(device.Backups, "Full Backups", Device.Today + ".01");
 			string copy = Path.Combine(dest, "My Documents", "sub", "b.txt");

@@ -70,6 +70,13 @@ namespace PocketBackup.Tests
 			}
 		}
 
+		/// <summary>Writes the default config and backs the device up once.</summary>
+		public void BackUp()
+		{
+			Run("PocketBackupConfig");
+			Run("PocketBackup");
+		}
+
 		/// <summary>Points this process's RAPI at the device, as the programs' environment does.</summary>
 		public OpenNETCF.Desktop.Communication.RAPI Connect()
 		{

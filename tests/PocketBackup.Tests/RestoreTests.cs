@@ -26,8 +26,7 @@ namespace PocketBackup.Tests
 		public void RestoreCopiesFilesPickedFromTheLogBackToTheDevice()
 		{
 			Device device = new Device();
-			device.Run("PocketBackupConfig");
-			device.Run("PocketBackup");
+			device.BackUp();
 			Hashtable files = Pick(device, @"\My Documents\sub\");
 			files.Add(Path.Combine(device.Backups, "Full Backups", Device.Today + ".01", "Windows", "w.dll"), @"\Windows\w.dll");
 			Directory.Delete(Path.Combine(device.Root, "My Documents"), true);

@@ -18,8 +18,7 @@ namespace PocketBackup.Tests
 		public void WindowListsBackupsFoldersAndDeviceTree()
 		{
 			Device device = new Device();
-			device.Run("PocketBackupConfig");
-			device.Run("PocketBackup");
+			device.BackUp();
 			DeviceConfig deviceConfig = new DeviceConfig(Device.Name);
 			deviceConfig.BackupBasePath = Path.Combine(device.Home, "PocketBackup") + "/";
 
@@ -47,8 +46,7 @@ namespace PocketBackup.Tests
 		public void TreeOfABackupFolderTicksFilesOfNodeAndSubNodes()
 		{
 			Device device = new Device();
-			device.Run("PocketBackupConfig");
-			device.Run("PocketBackup");
+			device.BackUp();
 			string backup = Path.Combine(device.Backups, "Full Backups", Device.Today + ".01");
 			TreeView tv = new TreeView();
 			TreeViewHelper.Tv = tv;
