@@ -80,12 +80,20 @@ namespace OpenNETCF.Desktop.Communication
 				fi.FileName = info.Name;
 				fi.FileAttributes = info is DirectoryInfo ? FileAttribute.Directory : (int)info.Attributes & ~FileAttribute.Directory;
 				fi.FileSize = info is FileInfo ? ((FileInfo)info).Length : 0;
-				fi.CreateTime = info.CreationTime;
-				fi.LastAccessTime = info.LastAccessTime;
-				fi.LastWriteTime = info.LastWriteTime;
+				fi.CreateTime = DeviceTime(info.CreationTime);
+				fi.LastAccessTime = DeviceTime(info.LastAccessTime);
+				fi.LastWriteTime = DeviceTime(info.LastWriteTime);
 				list.Add(fi);
 			}
 			return list;
+		}
+
+		/// <summary>
+		/// A device's file system keeps its times in whole seconds, which a desktop copy keeps exactly.
+		/// </summary>
+		private static DateTime DeviceTime(DateTime time)
+		{
+			return time.AddTicks(-(time.Ticks % TimeSpan.TicksPerSecond));
 		}
 
 		public void CopyFileFromDevice(string localFileName, string deviceFileName, bool overwrite)

@@ -24,6 +24,7 @@ namespace PocketBackup.Tests
 		public void FullBackupCopiesEveryFileWithItsTimeAndLogsIt()
 		{
 			Device device = new Device();
+			File.SetLastWriteTime(Path.Combine(device.Root, "My Documents", "sub", "b.txt"), new DateTime(2020, 1, 2, 3, 4, 5));
 			device.BackUp();
 
 			string dest = Path.Combine(device.Backups, "Full Backups", Device.Today + ".01");
@@ -49,13 +50,14 @@ namespace PocketBackup.Tests
 			Assert.True(File.Exists(Path.Combine(device.Backups, "Differential Backups", "Full", "Windows", "w.dll")));
 
 			device.Write(@"My Documents/a.txt", "alpha 2");
+			device.Write(@"My Documents/c.txt", "charlie");
 			device.Run("PocketBackup");
 
 			string part = Path.Combine(device.Backups, "Differential Backups", "Differential");
-			Assert.Equal(new[] { Path.Combine(part, "My Documents", "a.txt") }, Directory.GetFiles(part, "*", SearchOption.AllDirectories));
+			Assert.Equal(new[] { Path.Combine(part, "My Documents", "a.txt"), Path.Combine(part, "My Documents", "c.txt") }, Directory.GetFiles(part, "*", SearchOption.AllDirectories).OrderBy(f => f));
 			Assert.Equal("alpha 2", File.ReadAllText(Path.Combine(part, "My Documents", "a.txt")));
 			XmlDocument log = Log(device, "Differential " + Device.Today + ".#02.backup");
-			Assert.Equal(new[] { @"\My Documents\a.txt" }, Saved(log));
+			Assert.Equal(new[] { @"\My Documents\a.txt", @"\My Documents\c.txt" }, Saved(log));
 			Assert.Equal("2", log.SelectSingleNode("//summary/filesSkipped").InnerText);
 		}
 

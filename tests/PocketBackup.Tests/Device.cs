@@ -32,7 +32,6 @@ namespace PocketBackup.Tests
 			string file = Path.Combine(Root, devicePath);
 			Directory.CreateDirectory(Path.GetDirectoryName(file));
 			File.WriteAllText(file, text);
-			File.SetLastWriteTime(file, new DateTime(2020, 1, 2, 3, 4, 5));
 			return file;
 		}
 
