@@ -276,9 +276,9 @@ namespace PocketBackup
 						file.LastWriteTime = fi.LastWriteTime;
 						file.DirectoryName = dir;
 
-						// 16 is the directory attribute bit; 272 is that bit plus 256, so any
-						// other combination with the directory bit set is treated as a file.
-						if ((file.FileAttributes == 16) || (file.FileAttributes == 272))
+						// 16 is the directory attribute bit; a folder may also be hidden, system
+						// or read-only.
+						if ((file.FileAttributes & 16) == 16)
 						{
 							tmpDirList.Add (file.FullFileName, file);
 							// Subdirectories recurse depth-first before the remaining entries of
@@ -288,9 +288,9 @@ namespace PocketBackup
 						}
 						else
 						{
-							// Add throws on a duplicate path; with overlapping include entries the
-							// same directory can be walked twice, and that throw lands in the
-							// catch below.
+							// With overlapping include entries the same directory can be walked
+							// twice; its files were handled on the first walk.
+							if (htFilesFound.ContainsKey (file.FullFileName)) continue;
 							htFilesFound.Add (file.FullFileName, file);
 							numberOfFilesFound ++;
 							// Each file found is processed straight away, so copying runs
@@ -425,10 +425,9 @@ namespace PocketBackup
 
 					currentFile.ErrorException = x.Message;
 
-					// If the throw came before destPath had the file name appended, the key here
-					// is the directory, and a second failure in that directory makes Add throw out
-					// of this catch.
-					htFileErrors.Add (destPath, currentFile);
+					// If the throw came before destPath had the file name appended, it still ends
+					// with the separator; the key is the file's destination either way.
+					htFileErrors.Add (destPath.EndsWith(@"\") ? destPath + currentFile.FileName : destPath, currentFile);
 				}
 
 

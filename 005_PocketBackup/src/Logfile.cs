@@ -62,6 +62,9 @@ namespace PocketBackup
 		public static XmlTextWriter Create(DeviceConfig deviceConfig, string filename)
 		{
 			xwriter = new XmlTextWriter(filename, System.Text.Encoding.UTF8);
+			// A folder left open by an earlier log belongs to that log's writer.
+			open = false;
+			oldDir = null;
 			xwriter.WriteStartDocument(true);
 			xwriter.WriteStartElement("pocketbackup");
 			return xwriter;
@@ -71,12 +74,13 @@ namespace PocketBackup
 		public static void Write (SortedList list, string tag)
 		{
 			// A folder left open by an earlier list is closed first, so each tag element holds
-			// only its own folders.
+			// only its own folders, and its first entry opens a folder again.
 			if (open) // noch ein Dir offen? das schliessen
 			{
 				xwriter.WriteEndElement();
 				xwriter.WriteEndElement();
 				open=false;
+				oldDir = null;
 			}			
 			
 			xwriter.WriteStartElement(tag);
@@ -111,8 +115,8 @@ namespace PocketBackup
 				xwriter.WriteElementString ("devicefilename", deviceFilename);
 				xwriter.WriteEndElement ();
 			}	
-			// This closes only the tag element; the last folder stays open until the next Write or
-			// NewDir closes it, so oldDir carries over between lists.
+			// After an entry this closes only the last folder's files element; the folder and the
+			// tag element stay open until the next Write or NewDir closes them.
 			xwriter.WriteEndElement();
 		}
 

@@ -328,7 +328,8 @@ namespace PocketBackup
 
 					node = d.SelectSingleNode("//options/excludes");
 					this.Excludes = new SortedList(node.ChildNodes.Count);
-					this.dirs = new SortedList(node.ChildNodes.Count);
+					// dirs keeps the includes and takes the excludes as well.
+					this.dirs.Capacity += node.ChildNodes.Count;
 					foreach (XmlNode subNode in node.ChildNodes)
 					{
 						Excludes.Add(Guid.NewGuid().ToString(),subNode.InnerText);

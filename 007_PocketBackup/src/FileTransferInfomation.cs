@@ -91,6 +91,7 @@ namespace PocketBackup
                 // which is only reachable over an active connection.
                 CERegistryKey k = CERegistry.LocalMachine.OpenSubKey("Ident");
                 deviceName = k.GetValue("Name").ToString();
+                k.Close();
             }
             return deviceName;
         }

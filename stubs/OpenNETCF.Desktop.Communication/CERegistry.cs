@@ -27,6 +27,11 @@ namespace OpenNETCF.Desktop.Communication
 			}
 			return null;
 		}
+
+		/// <summary>Nothing to release: the stand-in holds no handle.</summary>
+		public void Close()
+		{
+		}
 	}
 
 	public class CERegistry

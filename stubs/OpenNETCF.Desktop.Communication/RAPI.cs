@@ -78,7 +78,7 @@ namespace OpenNETCF.Desktop.Communication
 				FileSystemInfo info = Directory.Exists(entry) ? (FileSystemInfo)new DirectoryInfo(entry) : new FileInfo(entry);
 				FileInformation fi = new FileInformation();
 				fi.FileName = info.Name;
-				fi.FileAttributes = info is DirectoryInfo ? FileAttribute.Directory : (int)info.Attributes & ~FileAttribute.Directory;
+				fi.FileAttributes = (int)info.Attributes;
 				fi.FileSize = info is FileInfo ? ((FileInfo)info).Length : 0;
 				fi.CreateTime = DeviceTime(info.CreationTime);
 				fi.LastAccessTime = DeviceTime(info.LastAccessTime);

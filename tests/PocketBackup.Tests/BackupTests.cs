@@ -25,6 +25,8 @@ namespace PocketBackup.Tests
 		{
 			Device device = new Device();
 			File.SetLastWriteTime(Path.Combine(device.Root, "My Documents", "sub", "b.txt"), new DateTime(2020, 1, 2, 3, 4, 5));
+			// A folder named with a leading dot is Hidden.
+			device.Write(".hidden/h.txt", "hotel");
 			device.BackUp();
 
 			string dest = Path.Combine(device.Backups, "Full Backups", Device.Today + ".01");
@@ -32,7 +34,7 @@ namespace PocketBackup.Tests
 			Assert.Equal("bravo", File.ReadAllText(copy));
 			Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), File.GetLastWriteTime(copy));
 			XmlDocument log = Log(device, "Full " + Device.Today + ".#01.backup");
-			Assert.Equal(new[] { @"\My Documents\a.txt", @"\My Documents\sub\b.txt", @"\Windows\w.dll" }, Saved(log));
+			Assert.Equal(new[] { @"\.hidden\h.txt", @"\My Documents\a.txt", @"\My Documents\sub\b.txt", @"\Windows\w.dll" }, Saved(log));
 			Assert.Contains(log.SelectNodes("//pocketbackup/saved/folder/@name").Cast<XmlNode>(), n => n.InnerText == @"\My Documents\sub\");
 
 			device.Run("PocketBackup");
@@ -79,10 +81,37 @@ namespace PocketBackup.Tests
 			Assert.Equal("False", config.SelectSingleNode("//options/allfiles").InnerText);
 			Assert.Equal(@"\My Documents", config.SelectSingleNode("//options/includes/directory").InnerText);
 			Assert.Equal(@"\My Documents\sub", config.SelectSingleNode("//options/excludes/directory").InnerText);
+			DeviceConfig read = new DeviceConfig(Device.Name);
+			read.ConfigFile = device.ConfigFile;
+			read.Read();
+			Assert.Equal(new[] { @"\My Documents", @"\My Documents\sub" }, read.Dirs.Values.Cast<string>().OrderBy(s => s));
 
 			device.Run("PocketBackup");
 			string full = Path.Combine(device.Backups, "Differential Backups", "Full");
 			Assert.Equal(new[] { Path.Combine(full, "My Documents", "a.txt") }, Directory.GetFiles(full, "*", SearchOption.AllDirectories));
+		}
+
+		[Fact]
+		public void LogPutsEachListsFilesInFoldersAlsoInALaterLog()
+		{
+			Device device = new Device();
+			RapiFileInfomation file = new RapiFileInfomation();
+			file.DirectoryName = @"\My Documents\";
+			file.FileName = "a.txt";
+			System.Collections.SortedList list = new System.Collections.SortedList();
+			list.Add(Path.Combine(device.Home, "a.txt"), file);
+			for (int i = 1; i <= 2; i++)
+			{
+				string name = Path.Combine(device.Home, i + ".backup");
+				Logfile.Create(new DeviceConfig(Device.Name), name);
+				Logfile.Write(list, "saved");
+				Logfile.Write(list, "errors");
+				Logfile.Close();
+				XmlDocument log = new XmlDocument();
+				log.Load(name);
+				Assert.Equal(@"\My Documents\a.txt", log.SelectSingleNode("//saved/folder/files/file/devicefilename").InnerText);
+				Assert.Equal(@"\My Documents\a.txt", log.SelectSingleNode("//errors/folder/files/file/devicefilename").InnerText);
+			}
 		}
 
 		[Fact]
