@@ -1795,7 +1795,8 @@ namespace PocketRestore
 			e.Node.EndEdit(false);
 			// The edited node is not selected, so SelectedNode is still its parent and the path is
 			// parent path plus the new label.
-			string newdir = tvDest.SelectedNode.FullPath + @"\" + e.Label;
+			// A null Label (default name kept, or the edit cancelled) leaves the node's text as the name.
+			string newdir = tvDest.SelectedNode.FullPath + @"\" + (e.Label == null ? e.Node.Text : e.Label);
 			tvDest.LabelEdit = false;
 			try
 			{
@@ -1871,8 +1872,15 @@ namespace PocketRestore
 			}
 		}
 
+		// Restore calls these on its own thread; each runs again on the window's thread, and the
+		// restore waits for it, so the controls and lvi are only touched there, one file after another.
 		private void onRestoreDone()
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new Restore.OnRestoreDoneDelegate(onRestoreDone));
+				return;
+			}
 			string msg = PocketBackup.TextBuilder.GetText("{56EA5049-7249-4ef9-A51D-EA5DFC71613D}"); //Restore done.
 			MessageBox.Show(msg,"PocketRestore" ,MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
 			labelInfo.Text = msg;
@@ -1880,6 +1888,11 @@ namespace PocketRestore
 		
 		private void onBeforeCopy(string file, long size)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new Restore.OnBeforeCopyDelegate(onBeforeCopy), file, size);
+				return;
+			}
 			// lvi keeps the row of the file being copied. onAfterCopy and onErrorCopy update that
 			// row, so copies are reported one at a time in order.
 			lvi = new ListViewItem();
@@ -1896,12 +1909,22 @@ namespace PocketRestore
 		
 		private void onAfterCopy(string file)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new Restore.OnAfterCopyDelegate(onAfterCopy), file);
+				return;
+			}
 			lvi.ImageIndex = (int )Icons.OpenedFolder;
 			lvRestore.Refresh();
 		}
 
 		private void onErrorCopy(string file, Exception ex)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new Restore.OnCopyErrorDelegate(onErrorCopy), file, ex);
+				return;
+			}
 			// A copy that fails before it starts, such as for a missing backup file, gets its row here.
 			if (lvi == null || lvi.Text != file) onBeforeCopy(file, 0);
 			lvi.ImageIndex = (int )Icons.File;

@@ -11,6 +11,7 @@ namespace PocketRestore
 		private static ListView lv = null;
 		private static TreeView tv = null;
 		private	static string devicename = "";
+		private	static string rootdir = "";
 		public	delegate void OnFileAddedDelegate();
 
 		public	static OnFileAddedDelegate OnFileAdded = null;
@@ -44,7 +45,7 @@ namespace PocketRestore
 		{
 			try {
 				foreach(TreeNode tn in node.Nodes) {
-					if(tn.Tag != null) {
+					if(tn.Tag is NodeContainer) {
 						NodeContainer cont = (NodeContainer)tn.Tag;
 						Hashtable h = cont.Files;
 						foreach(ListViewItem lvi in cont.Files.Values) {
@@ -68,6 +69,8 @@ namespace PocketRestore
 
 		public static void tvSource_AfterSelect(object sender, TreeViewEventArgs e) {
 			lv.Items.Clear();
+			// A folder marked as denied holds its error text and lists no files.
+			if (!(e.Node.Tag is NodeContainer)) return;
 			NodeContainer cont = (NodeContainer)e.Node.Tag;
 			Hashtable h = cont.Files;
 			foreach(ListViewItem lvi in cont.Files.Values) {
@@ -77,6 +80,7 @@ namespace PocketRestore
 
 		public static void tvSource_AfterCheck(object sender, TreeViewEventArgs e) {
 			lv.Items.Clear();
+			if (!(e.Node.Tag is NodeContainer)) return;
 			NodeContainer cont = (NodeContainer)e.Node.Tag;
 			Hashtable h = cont.Files;
 			foreach (ListViewItem lvi in cont.Files.Values) {
@@ -95,6 +99,7 @@ namespace PocketRestore
 		public static void BuildTree(string path, string name) 
 		{
 			devicename = name;
+			rootdir = path.TrimEnd('\\', '/');
 			build(path, null);
 		}
 
@@ -115,10 +120,12 @@ namespace PocketRestore
 				baseNode = new TreeNode();
 				baseNode.Text = devicename;
 				baseNode.Tag = dir;
-				getFiles(baseNode);
 				tv.Nodes.Add(baseNode);
 			}
 			try {
+				// Each folder reads its own files here, so a folder that can't be read is the one
+				// marked below, and its siblings are still read.
+				getFiles(baseNode);
 				string[] dirs = Directory.GetDirectories(dir);
 				foreach (string upToCutthewurzeldir in dirs) {
 					TreeNode node = new TreeNode();
@@ -127,14 +134,13 @@ namespace PocketRestore
                     // text; Mono gives the last separator as '/'.
                     node.Text = "\\" + node.Text.Substring(node.Text.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
 					node.Tag = upToCutthewurzeldir;
-					getFiles(node);
 					
 					baseNode.Nodes.Add(node);
 					build(upToCutthewurzeldir, node);
 				}
 			} catch (Exception ex) {
 				// An unreadable folder is marked in red and its Tag becomes the error text, so
-				// handlers casting Tag to NodeContainer fail on this node.
+				// the handlers and GetSelected pass over this node.
 				baseNode.Text = baseNode.Text + " (Zugriff verweigert)";
 				baseNode.Tag = ex.Message;
 				baseNode.ForeColor = Color.Red;
@@ -153,14 +159,14 @@ namespace PocketRestore
 			foreach (string upToCutthewurzeldir in files) {
                 FileInfo finfo = new FileInfo(upToCutthewurzeldir);
 				ListViewItem lvi = new ListViewItem(finfo.Name);
-				// The device path is the node text plus file name, so the text gets a trailing
-				// backslash; only nodes holding files get one.
+				// Only nodes holding files get a trailing backslash in their text.
 				if (!node.Text.EndsWith("\\")) node.Text = node.Text + "\\";
 
 				FileToRestore fileToRestore = new FileToRestore();
 				fileToRestore.Filename = finfo.Name;
 				fileToRestore.FilenameOnDesktop = upToCutthewurzeldir;
-				fileToRestore.FilenameOnDevice = node.Text + finfo.Name;
+				// The device path is the folder's path below the backup folder, e.g. "\My Documents\sub\".
+				fileToRestore.FilenameOnDevice = path.Substring(rootdir.Length).Replace('/', '\\') + "\\" + finfo.Name;
 
 				lvi.Tag = fileToRestore;
 				lvi.SubItems.Add(finfo.Length.ToString());

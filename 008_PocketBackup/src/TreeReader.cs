@@ -39,13 +39,15 @@ namespace PocketBackup
 
 		/// <summary>
 		/// Expanding a node reads the children of each visible child in advance, so grandchildren
-		/// exist before they are shown and their expand buttons appear.
+		/// exist before they are shown and their expand buttons appear; a child read on an earlier
+		/// expand is not read again.
 		/// </summary>
 		protected void TreeReader_BeforeExpand( object sender, TreeViewCancelEventArgs e )
 		{
 			foreach ( TreeNode Node in e.Node.Nodes )
 			{
-				ReadDir( Node );
+				if ( Node.Nodes.Count == 0 )
+					ReadDir( Node );
 			}
 		}
 
@@ -84,10 +86,9 @@ namespace PocketBackup
 					{
 						foreach ( FileInformation fi in fl )
 						{
-							// Only entries whose attributes are exactly Directory, or exactly
-							// Directory plus Temporary, are listed; a folder with any other
-							// attribute set, such as Hidden or ReadOnly, is left out.
-							if ( fi.FileAttributes == FileAttribute.Directory || fi.FileAttributes == ( FileAttribute.Directory | FileAttribute.Temporary ) )
+							// Every entry with the Directory attribute is listed, also a folder that
+							// is Hidden or ReadOnly.
+							if ( ( fi.FileAttributes & FileAttribute.Directory ) == FileAttribute.Directory )
 							{
 								TIA.DirList.Add( fi.FileName );
 							}
@@ -118,6 +119,10 @@ namespace PocketBackup
 				}
 			}
 			catch ( UnauthorizedAccessException )
+			{
+			}
+			// A folder that is missing or on a drive that is not ready is left without children too.
+			catch ( IOException )
 			{
 			}
 		}

@@ -18,6 +18,7 @@ namespace PocketBackup.Tests
 		public void WindowListsBackupsFoldersAndDeviceTree()
 		{
 			Device device = new Device();
+			device.Write(".hidden/h.txt", "hotel");
 			device.BackUp();
 			DeviceConfig deviceConfig = new DeviceConfig(Device.Name);
 			deviceConfig.BackupBasePath = Path.Combine(device.Home, "PocketBackup") + "/";
@@ -38,20 +39,103 @@ namespace PocketBackup.Tests
 					Application.DoEvents();
 					System.Threading.Thread.Sleep(20);
 				}
-				Assert.Equal(new[] { @"My Documents\", @"Windows\" }, tvDest.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
+				Assert.Equal(new[] { @".hidden\", @"My Documents\", @"Windows\" }, tvDest.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
+
+				// Expanding the root again reads no subfolder twice.
+				TreeNode myDocuments = tvDest.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == @"My Documents\");
+				WaitFor(() => myDocuments.Nodes.Count > 0);
+				tvDest.Nodes[0].Collapse();
+				tvDest.Nodes[0].Expand();
+				WaitFor(() => false);
+				Assert.Equal(new[] { @"sub\" }, myDocuments.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			}
+		}
+
+		static void WaitFor(Func<bool> done)
+		{
+			for (int i = 0; i < 25 && !done(); i++)
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(20);
 			}
 		}
 
 		[Fact]
-		public void TreeOfABackupFolderTicksFilesOfNodeAndSubNodes()
+		public void WizardRestoresTickedFolderIntoANewDeviceFolder()
+		{
+			Device device = new Device();
+			device.BackUp();
+			DeviceConfig deviceConfig = new DeviceConfig(Device.Name);
+			deviceConfig.BackupBasePath = Path.Combine(device.Home, "PocketBackup") + "/";
+			// As under a debugger on Windows, a control touched off its window's thread throws.
+			Control.CheckForIllegalCrossThreadCalls = true;
+			try
+			{
+				using (FormMain form = new FormMain(device.Connect(), deviceConfig))
+				{
+					form.Show();
+					Find<ListView>(form, "lvBackups").Items[0].Selected = true;
+					Find<ListView>(form, "lvDirs").Items.Cast<ListViewItem>().Single(i => i.Text == @"\My Documents\sub\").Checked = true;
+					Button next = Find<Button>(form, "buttonNext");
+					next.PerformClick();
+					Find<RadioButton>(form, "radioButtonRestoreToOtherLocation").Checked = true;
+					next.PerformClick();
+
+					// A new folder below My Documents keeps its default name.
+					TreeView tvDest = form.Controls.Find("panelSelectDestination", true)[0].Controls.OfType<TreeReader>().Single();
+					WaitFor(() => tvDest.Nodes[0].Nodes.Count > 0);
+					tvDest.SelectedNode = tvDest.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == @"My Documents\");
+					Find<Button>(form, "buttonCreateDirectory").PerformClick();
+					TreeNode newFolder = tvDest.SelectedNode.Nodes.Cast<TreeNode>().Single(n => n.Text == "New folder");
+					newFolder.EndEdit(false);
+					string created = Path.Combine(device.Root, "My Documents", "New folder");
+					Assert.True(Directory.Exists(created));
+
+					tvDest.SelectedNode = newFolder;
+					next.PerformClick();
+					// The restore ends with its message box, closed here as a user would.
+					Timer ok = new Timer();
+					ok.Interval = 100;
+					ok.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray()) box.Close(); };
+					ok.Start();
+					Find<Button>(form, "buttonRestore").PerformClick();
+					Label info = Find<Label>(form, "labelInfo");
+					for (int i = 0; i < 250 && info.Text != "Restore done."; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(20);
+					}
+					ok.Stop();
+
+					Assert.Equal("Restore done.", info.Text);
+					Assert.Equal("bravo", File.ReadAllText(Path.Combine(created, "My Documents", "sub", "b.txt")));
+					Assert.Equal(new[] { @"\\My Documents\\New folder\My Documents\sub\b.txt" }, Find<ListView>(form, "lvRestore").Items.Cast<ListViewItem>().Select(i => i.Text));
+				}
+			}
+			finally
+			{
+				Control.CheckForIllegalCrossThreadCalls = false;
+			}
+		}
+
+		[Fact]
+		public void TreeOfABackupFolderTicksFilesOfNodeAndSubNodesAndMarksAFolderItCannotRead()
 		{
 			Device device = new Device();
 			device.BackUp();
 			string backup = Path.Combine(device.Backups, "Full Backups", Device.Today + ".01");
+			// With MONO_IOMAP a backslash in a folder's name splits its path, so the folder can't be
+			// read, as one without rights on Windows.
+			System.Diagnostics.Process.Start("mkdir", "\"" + Path.Combine(backup, "My Documents", "no\\access") + "\"").WaitForExit();
 			TreeView tv = new TreeView();
+			// Selecting raises AfterSelect once the tree has its window, as in a form; sorted, the
+			// folder that can't be read comes before sub.
+			tv.CreateControl();
+			tv.Sorted = true;
 			TreeViewHelper.Tv = tv;
 			TreeViewHelper.Lv = new ListView();
 			tv.AfterCheck += new TreeViewEventHandler(TreeViewHelper.tvSource_AfterCheck);
+			tv.AfterSelect += new TreeViewEventHandler(TreeViewHelper.tvSource_AfterSelect);
 
 			TreeViewHelper.BuildTree(backup, Device.Name);
 
@@ -59,11 +143,13 @@ namespace PocketBackup.Tests
 			Assert.Equal(Device.Name, root.Text);
 			Assert.Equal(new[] { @"\My Documents\", @"\Windows\" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
 			TreeNode myDocuments = root.Nodes.Cast<TreeNode>().Single(n => n.Text == @"\My Documents\");
-			Assert.Equal(@"\sub\", myDocuments.Nodes[0].Text);
+			Assert.Equal(new[] { @"\access (Zugriff verweigert)", @"\sub\" }, myDocuments.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
 			myDocuments.Checked = true;
 			Assert.Equal(2, TreeViewHelper.Files.Count);
 			Assert.Equal(@"\My Documents\a.txt", TreeViewHelper.Files[Path.Combine(backup, "My Documents", "a.txt")]);
-			Assert.Contains(Path.Combine(backup, "My Documents", "sub", "b.txt"), TreeViewHelper.Files.Keys.Cast<string>());
+			Assert.Equal(@"\My Documents\sub\b.txt", TreeViewHelper.Files[Path.Combine(backup, "My Documents", "sub", "b.txt")]);
+			tv.SelectedNode = myDocuments.Nodes.Cast<TreeNode>().Single(n => n.ForeColor == System.Drawing.Color.Red);
+			Assert.Empty(TreeViewHelper.Lv.Items);
 		}
 
 		[Fact]
