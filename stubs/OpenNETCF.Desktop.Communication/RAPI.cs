@@ -10,7 +10,6 @@ namespace OpenNETCF.Desktop.Communication
 	public class FileAttribute
 	{
 		public const int Directory = 16;
-		public const int Temporary = 256;
 	}
 
 	public class FileInformation
