@@ -34,11 +34,7 @@ namespace PocketBackup.Tests
 				Assert.Contains(@"\My Documents\sub\", Find<ListView>(form, "lvDirs").Items.Cast<ListViewItem>().Select(i => i.Text));
 
 				TreeView tvDest = form.Controls.Find("panelSelectDestination", true)[0].Controls.OfType<TreeReader>().Single();
-				for (int i = 0; i < 100 && tvDest.Nodes[0].Nodes.Count == 0; i++)
-				{
-					Application.DoEvents();
-					System.Threading.Thread.Sleep(20);
-				}
+				WaitFor(() => tvDest.Nodes[0].Nodes.Count > 0, 100);
 				Assert.Equal(new[] { @".hidden\", @"My Documents\", @"Windows\" }, tvDest.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(s => s));
 
 				// Expanding the root again reads no subfolder twice.
@@ -51,9 +47,10 @@ namespace PocketBackup.Tests
 			}
 		}
 
-		static void WaitFor(Func<bool> done)
+		/// <summary>Lets the window handle its messages until done, for at most tries times 20 ms.</summary>
+		static void WaitFor(Func<bool> done, int tries = 25)
 		{
-			for (int i = 0; i < 25 && !done(); i++)
+			for (int i = 0; i < tries && !done(); i++)
 			{
 				Application.DoEvents();
 				System.Threading.Thread.Sleep(20);
@@ -100,11 +97,7 @@ namespace PocketBackup.Tests
 					ok.Start();
 					Find<Button>(form, "buttonRestore").PerformClick();
 					Label info = Find<Label>(form, "labelInfo");
-					for (int i = 0; i < 250 && info.Text != "Restore done."; i++)
-					{
-						Application.DoEvents();
-						System.Threading.Thread.Sleep(20);
-					}
+					WaitFor(() => info.Text == "Restore done.", 250);
 					ok.Stop();
 
 					Assert.Equal("Restore done.", info.Text);
