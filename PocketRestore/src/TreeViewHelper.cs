@@ -47,7 +47,6 @@ namespace PocketRestore
 				foreach(TreeNode tn in node.Nodes) {
 					if(tn.Tag is NodeContainer) {
 						NodeContainer cont = (NodeContainer)tn.Tag;
-						Hashtable h = cont.Files;
 						foreach(ListViewItem lvi in cont.Files.Values) {
 							if(lvi.Checked==true) {
 								FileToRestore restoreFile = (FileToRestore) lvi.Tag;
@@ -72,7 +71,6 @@ namespace PocketRestore
 			// A folder marked as denied holds its error text and lists no files.
 			if (!(e.Node.Tag is NodeContainer)) return;
 			NodeContainer cont = (NodeContainer)e.Node.Tag;
-			Hashtable h = cont.Files;
 			foreach(ListViewItem lvi in cont.Files.Values) {
 				lv.Items.Add(lvi);
 			}
@@ -82,7 +80,6 @@ namespace PocketRestore
 			lv.Items.Clear();
 			if (!(e.Node.Tag is NodeContainer)) return;
 			NodeContainer cont = (NodeContainer)e.Node.Tag;
-			Hashtable h = cont.Files;
 			foreach (ListViewItem lvi in cont.Files.Values) {
 				lvi.Checked = e.Node.Checked;
 				lv.Items.Add(lvi);
@@ -127,16 +124,16 @@ namespace PocketRestore
 				// marked below, and its siblings are still read.
 				getFiles(baseNode);
 				string[] dirs = Directory.GetDirectories(dir);
-				foreach (string upToCutthewurzeldir in dirs) {
+				foreach (string subDir in dirs) {
 					TreeNode node = new TreeNode();
-					node.Text = niceDir(upToCutthewurzeldir);
+					node.Text = niceDir(subDir);
                     // Keeps only the last segment, including its leading backslash, as the node
                     // text; Mono gives the last separator as '/'.
                     node.Text = "\\" + node.Text.Substring(node.Text.LastIndexOfAny(new char[] {'\\', '/'}) + 1);
-					node.Tag = upToCutthewurzeldir;
+					node.Tag = subDir;
 					
 					baseNode.Nodes.Add(node);
-					build(upToCutthewurzeldir, node);
+					build(subDir, node);
 				}
 			} catch (Exception ex) {
 				// An unreadable folder is marked in red and its Tag becomes the error text, so
@@ -156,15 +153,15 @@ namespace PocketRestore
 			cont.Dir = path;
 			cont.Files = new Hashtable();
 			string[] files = Directory.GetFiles(path, "*.*");
-			foreach (string upToCutthewurzeldir in files) {
-                FileInfo finfo = new FileInfo(upToCutthewurzeldir);
+			foreach (string file in files) {
+                FileInfo finfo = new FileInfo(file);
 				ListViewItem lvi = new ListViewItem(finfo.Name);
 				// Only nodes holding files get a trailing backslash in their text.
 				if (!node.Text.EndsWith("\\")) node.Text = node.Text + "\\";
 
 				FileToRestore fileToRestore = new FileToRestore();
 				fileToRestore.Filename = finfo.Name;
-				fileToRestore.FilenameOnDesktop = upToCutthewurzeldir;
+				fileToRestore.FilenameOnDesktop = file;
 				// The device path is the folder's path below the backup folder, e.g. "\My Documents\sub\".
 				fileToRestore.FilenameOnDevice = path.Substring(rootdir.Length).Replace('/', '\\') + "\\" + finfo.Name;
 
