@@ -3,7 +3,6 @@ using OpenNETCF.Desktop.Communication;
 using System.IO;
 using System.Collections;
 using System.Xml;
-using System.Runtime.CompilerServices; 
 
 
 namespace PocketBackup
@@ -171,7 +170,7 @@ namespace PocketBackup
 		/// </summary>
 		private bool backupThisDir (string dir)
 		{
-			bool tmpRes=false;
+			bool backup=false;
 			// Paths are lowercased and given a trailing backslash so that "\Windows" and
 			// "\windows\" compare equal.
 			dir = dir.ToLower();
@@ -181,58 +180,57 @@ namespace PocketBackup
 			}
 
 			// ist das dir in der IncludeList? check welches vor welchem
-			foreach (string tmp in deviceConfig.Includes.Values)
+			foreach (string include in deviceConfig.Includes.Values)
 			{
-				string tmp2 = tmp.ToLower();
-				if (!tmp2.EndsWith("\\"))
+				string includeDir = include.ToLower();
+				if (!includeDir.EndsWith("\\"))
 				{
-					tmp2 = tmp2+"\\";
+					includeDir = includeDir+"\\";
 				}
-				if (dir == tmp2)
+				if (dir == includeDir)
 				{
-					tmpRes = true;
-					return tmpRes;
+					return true;
 				}
 			}
 
-			foreach (string tmp in deviceConfig.Includes.Values)
+			foreach (string include in deviceConfig.Includes.Values)
 			{
-				string tmp2 = tmp.ToLower();
-				if (!tmp2.EndsWith("\\"))
+				string includeDir = include.ToLower();
+				if (!includeDir.EndsWith("\\"))
 				{
-					tmp2 = tmp2+"\\";
+					includeDir = includeDir+"\\";
 				}
 				// Substring match, not prefix match: an include of "\temp\" also accepts
 				// "\data\temp\x\". Excludes are checked after includes, so an exclude always wins.
-				int i = dir.IndexOf(tmp2);
+				int i = dir.IndexOf(includeDir);
 				if (i >-1)
 				{
-					tmpRes = true;
+					backup = true;
 					break;
 				}
 				else
 				{
-					tmpRes = false;
+					backup = false;
 				}
 			}
 
 
 			// ist das Dir in der ExcludeList? 
-			foreach (string tmp in deviceConfig.Excludes.Values)
+			foreach (string exclude in deviceConfig.Excludes.Values)
 			{
-				string tmp2 = tmp.ToLower();
-				if (!tmp2.EndsWith("\\"))
+				string excludeDir = exclude.ToLower();
+				if (!excludeDir.EndsWith("\\"))
 				{
-					tmp2 = tmp2+"\\";
+					excludeDir = excludeDir+"\\";
 				}
-				int i = dir.IndexOf(tmp2);
+				int i = dir.IndexOf(excludeDir);
 				if (i >-1)
 				{
-					tmpRes = false;
+					backup = false;
 					break;
 				}
 			}
-			return tmpRes;
+			return backup;
 
 		} // end of BackupThisDir
 
@@ -247,8 +245,7 @@ namespace PocketBackup
 			// root is copied.
 			if (!deviceConfig.AllFiles)
 			{
-				bool tmpBool = backupThisDir(dir);
-				if (!tmpBool)  // dieses Dir soll nicht gesichert werden
+				if (!backupThisDir(dir))  // dieses Dir soll nicht gesichert werden
 				{
 					return;
 				}
@@ -259,9 +256,7 @@ namespace PocketBackup
 
 			try
 			{
-				SortedList tmpDirList = new SortedList(128);
-				string tmp = dir + "*.*";
-				FileList fl = rapi.EnumFiles (tmp);
+				FileList fl = rapi.EnumFiles (dir + "*.*");
 
 				if (fl != null)
 				{
@@ -276,11 +271,9 @@ namespace PocketBackup
 						file.LastWriteTime = fi.LastWriteTime;
 						file.DirectoryName = dir;
 
-						// 16 is the directory attribute bit; a folder may also be hidden, system
-						// or read-only.
-						if ((file.FileAttributes & 16) == 16)
+						// A folder may also be hidden, system or read-only.
+						if ((file.FileAttributes & FileAttribute.Directory) == FileAttribute.Directory)
 						{
-							tmpDirList.Add (file.FullFileName, file);
 							// Subdirectories recurse depth-first before the remaining entries of
 							// this directory; each recursive call rechecks the include and exclude
 							// lists.
@@ -448,8 +441,6 @@ namespace PocketBackup
 		// Vergleicht,ob zwei Files unterschiedlich sind - wird für differentielle Backups benutzt
 		private bool isDifferent (FileInfo f1, RapiFileInfomation f2)
 		{
-			bool tmpRes=false;
-
 			// length-check
 			if (f1.Length != f2.FileSize)
 			{
@@ -457,15 +448,14 @@ namespace PocketBackup
 			}
 
 			// time-check
-			int i = DateTime.Compare(f1.LastWriteTime, f2.LastWriteTime);
-			if (i !=0)
+			if (DateTime.Compare(f1.LastWriteTime, f2.LastWriteTime) !=0)
 			{
 				return true;
 			}
 
 
 
-			return tmpRes;
+			return false;
 		} // ende IsDifferent
 
 		public void SetBackupDestinationPath()
@@ -524,13 +514,13 @@ namespace PocketBackup
 		private void createStatusFile ()
 		{
 			// Statusdat erstellen
-			string tmpFile = this.DeviceConfig.BackupDestinationRootPath + "PocketBackup_Running_DoNotDelete.status";
-			if (File.Exists (tmpFile))
+			string statusFile = this.DeviceConfig.BackupDestinationRootPath + DeviceConfig.POCKETBACKUP_RUNNING_FILE;
+			if (File.Exists (statusFile))
 			{
-				File.Delete(tmpFile);
+				File.Delete(statusFile);
 			}
 
-			XmlTextWriter xmlWriter = new XmlTextWriter (tmpFile, System.Text.Encoding.UTF8);
+			XmlTextWriter xmlWriter = new XmlTextWriter (statusFile, System.Text.Encoding.UTF8);
 			xmlWriter.WriteStartDocument (true);
 			xmlWriter.WriteStartElement("pocketbackup");
 			xmlWriter.WriteElementString("backupdestinationpath", DeviceConfig.BackupDestinationPath);
