@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Xml;
 using System.IO;
-using TextBuilder = PocketBackup.TextBuilder;
 
 namespace PocketBackup
 {
@@ -145,7 +144,7 @@ namespace PocketBackup
 			set { includes = value; }
 		}
 		
-		public System.Collections.SortedList Excludes
+		public SortedList Excludes
 		{
 			get { return excludes; }
 			set { excludes = value; }

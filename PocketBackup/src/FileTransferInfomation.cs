@@ -85,7 +85,7 @@ namespace PocketBackup
 
             // When the device is not connected, no registry read happens and an empty string is
             // returned, so callers must treat empty as "no device name".
-            if (rapi.Connected != false)
+            if (rapi.Connected)
             {
                 // Reads the device name from the Ident key under the device's HKEY_LOCAL_MACHINE,
                 // which is only reachable over an active connection.

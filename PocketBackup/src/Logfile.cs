@@ -85,10 +85,9 @@ namespace PocketBackup
 			
 			xwriter.WriteStartElement(tag);
 
-			foreach (string tmpKey in list.Keys)
+			foreach (string desktopFilename in list.Keys)
 			{
-				string desktopFilename = tmpKey;
-				RapiFileInfomation rfo = (RapiFileInfomation)list[tmpKey];
+				RapiFileInfomation rfo = (RapiFileInfomation)list[desktopFilename];
 				string deviceFilename = rfo.FullFileName;
 				string dir = rfo.DirectoryName;
 

@@ -94,12 +94,10 @@ namespace PocketBackup
 							}
 						}
 
-						ReadCompleted Comp = new ReadCompleted( TIA.Callback );
-						object[] p1 = new object[]{TIA};
 						// Node updates must run on the GUI thread, so the result is marshalled
 						// through BeginInvoke; if the list is null, no callback is made and the
 						// node stays empty.
-						this.BeginInvoke( Comp, p1 );
+						this.BeginInvoke( TIA.Callback, new object[]{TIA} );
 					}
 				}
 				else
@@ -113,9 +111,7 @@ namespace PocketBackup
 						TIA.DirList.Add( dir );
 					}
 
-					ReadCompleted Comp = new ReadCompleted( TIA.Callback );
-					object[] p1 = new object[]{TIA};
-					this.BeginInvoke( Comp, p1 );
+					this.BeginInvoke( TIA.Callback, new object[]{TIA} );
 				}
 			}
 			catch ( UnauthorizedAccessException )
