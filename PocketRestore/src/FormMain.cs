@@ -34,7 +34,7 @@ namespace PocketRestore
 			string minor = a.GetName().Version.Minor.ToString();
 			string build = a.GetName().Version.Build.ToString();
 			string revision = a.GetName().Version.Revision.ToString();
-			string name = a.GetName().Name.ToString();
+			string name = a.GetName().Name;
    
             
 			string ver = major + "." + minor;
@@ -222,12 +222,11 @@ namespace PocketRestore
 			filesToRestore.Clear();
 			excludedFiles.Clear();
 
-			ListViewItem lviSelected = new ListViewItem();
 			// Tag holds the full path of the backup XML file.
-			lviSelected.Text = lvBackups.SelectedItems[0].Tag.ToString();
+			string backupFile = lvBackups.SelectedItems[0].Tag.ToString();
 			
 			xmlDoc =new XmlDocument();
-			xmlDoc.Load(lviSelected.Text);
+			xmlDoc.Load(backupFile);
 			XmlNodeList xmlListDirs =xmlDoc.SelectNodes("//pocketbackup/saved/folder/@name");
 
 			// An empty column list marks the first call, so handlers are attached once. Attaching
@@ -493,8 +492,6 @@ namespace PocketRestore
 
 			panelSelectDestination.Controls.Add(tvDest);
 
-			TreeNode rootNode = new TreeNode(deviceConfig.Devicename, (int)Icons.ClosedFolder, (int)Icons.OpenedFolder);
-
 			tvDest.Rapi = rapi;
 			// Browsing the destination tree starts at the device root.
 			tvDest.MainDirectory = @"\";
@@ -728,7 +725,7 @@ namespace PocketRestore
 			this.linkLabelVisit.Text = resources.GetString("linkLabelVisit.Text");
 			this.linkLabelVisit.TextAlign = ((System.Drawing.ContentAlignment)(resources.GetObject("linkLabelVisit.TextAlign")));
 			this.linkLabelVisit.Visible = ((bool)(resources.GetObject("linkLabelVisit.Visible")));
-			this.linkLabelVisit.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+			this.linkLabelVisit.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabelVisit_LinkClicked);
 			// 
 			// buttonClose
 			// 
@@ -1951,7 +1948,7 @@ namespace PocketRestore
 			this.Close();
 		}
 
-		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+		private void linkLabelVisit_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			try
 			{

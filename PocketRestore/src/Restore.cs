@@ -38,9 +38,8 @@ namespace PocketRestore
 			if(!rapi.DeviceFileExists(this.destPath) ) {
 				throw (new System.Exception(String.Format(TextBuilder.GetText("{2975D780-6432-4ae2-9305-1BE87D2234F3}"), destPath)));
 			}
-			foreach(string fl in this.files.Keys) {
-				string srcFile = fl.ToString();
-				string destFile = this.files[fl].ToString();
+			foreach(string srcFile in this.files.Keys) {
+				string destFile = this.files[srcFile].ToString();
 				// Device names from the tree start with a backslash, so destPath is prepended
 				// without a separator of its own.
 				if (destPath != "") {
